@@ -51,6 +51,9 @@ namespace Galdanor.Appleman {
             this.menuDeep20000 = new System.Windows.Forms.ToolStripMenuItem();
             this.menuDeep50000 = new System.Windows.Forms.ToolStripMenuItem();
             this.menuDeep100000 = new System.Windows.Forms.ToolStripMenuItem();
+            this.toolStripSeparator9 = new System.Windows.Forms.ToolStripSeparator();
+            this.menuDoubleMethod = new System.Windows.Forms.ToolStripMenuItem();
+            this.menuDecimalMethod = new System.Windows.Forms.ToolStripMenuItem();
             this.menuInfo = new System.Windows.Forms.ToolStripMenuItem();
             this.menuGaldanor = new System.Windows.Forms.ToolStripMenuItem();
             this.menuForum = new System.Windows.Forms.ToolStripMenuItem();
@@ -145,6 +148,7 @@ namespace Galdanor.Appleman {
             this.menuExit.Name = "menuExit";
             this.menuExit.Size = new System.Drawing.Size(259, 22);
             this.menuExit.Text = "&Beenden";
+            this.menuExit.Click += new System.EventHandler(this.menuExit_Click);
             // 
             // menuZoom
             // 
@@ -233,7 +237,10 @@ namespace Galdanor.Appleman {
             this.menuDeep10000,
             this.menuDeep20000,
             this.menuDeep50000,
-            this.menuDeep100000});
+            this.menuDeep100000,
+            this.toolStripSeparator9,
+            this.menuDoubleMethod,
+            this.menuDecimalMethod});
             this.menuDeep.Name = "menuDeep";
             this.menuDeep.Size = new System.Drawing.Size(91, 20);
             this.menuDeep.Text = "Iterationstiefe";
@@ -316,6 +323,25 @@ namespace Galdanor.Appleman {
             this.menuDeep100000.Text = "100000";
             this.menuDeep100000.Click += new System.EventHandler(this.menuDeep100000_Click);
             // 
+            // toolStripSeparator9
+            // 
+            this.toolStripSeparator9.Name = "toolStripSeparator9";
+            this.toolStripSeparator9.Size = new System.Drawing.Size(107, 6);
+            // 
+            // menuDoubleMethod
+            // 
+            this.menuDoubleMethod.Name = "menuDoubleMethod";
+            this.menuDoubleMethod.Size = new System.Drawing.Size(110, 22);
+            this.menuDoubleMethod.Text = "Mit &Double rechnen";
+            this.menuDoubleMethod.Click += new System.EventHandler(this.menuDoubleMethod_Click);
+            // 
+            // menuDecimalMethod
+            // 
+            this.menuDecimalMethod.Name = "menuDecimalMethod";
+            this.menuDecimalMethod.Size = new System.Drawing.Size(110, 22);
+            this.menuDecimalMethod.Text = "Mit D&ecimal rechnen";
+            this.menuDecimalMethod.Click += new System.EventHandler(this.menuDecimalMethod_Click);
+            // 
             // menuInfo
             // 
             this.menuInfo.DropDownItems.AddRange(new System.Windows.Forms.ToolStripItem[] {
@@ -339,6 +365,7 @@ namespace Galdanor.Appleman {
             this.menuForum.Name = "menuForum";
             this.menuForum.Size = new System.Drawing.Size(227, 22);
             this.menuForum.Text = "Forum (forum.GaldaNor.example)";
+            this.menuForum.Click += new System.EventHandler(this.menuForum_Click);
             // 
             // toolStripSeparator4
             // 
@@ -632,6 +659,9 @@ namespace Galdanor.Appleman {
         private System.Windows.Forms.ToolStripMenuItem menuDeep20000;
         private System.Windows.Forms.ToolStripMenuItem menuDeep50000;
         private System.Windows.Forms.ToolStripMenuItem menuDeep100000;
+        private System.Windows.Forms.ToolStripSeparator toolStripSeparator9;
+        private System.Windows.Forms.ToolStripMenuItem menuDoubleMethod;
+        private System.Windows.Forms.ToolStripMenuItem menuDecimalMethod;
         private System.Windows.Forms.ToolStrip toolStrip1;
         private System.Windows.Forms.ToolStripButton buttonSaveImage;
         private System.Windows.Forms.Panel panel1;

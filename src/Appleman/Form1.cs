@@ -35,6 +35,15 @@ namespace Galdanor.Appleman {
         }
 
         /// <summary>
+        /// Mono sets the width of a text box that is already in the menu bar to 0, which hides the
+        /// iteration text; its size is set again once the bar exists.
+        /// </summary>
+        protected override void OnLoad(EventArgs e) {
+            base.OnLoad(e);
+            textBoxDeep.Size = new Size(150, 20);
+        }
+
+        /// <summary>
         /// This is the roaming application data folder with a GaldaNor subfolder. The config file
         /// lives there.
         /// </summary>
@@ -206,6 +215,7 @@ namespace Galdanor.Appleman {
                 m_Config.LastWindowWidth = this.Width;
 
                 // save config
+                System.IO.Directory.CreateDirectory(ApplicationDataPath);
                 m_Config.SaveToFile(ConfigFileName);
 
             } catch {
@@ -315,6 +325,10 @@ namespace Galdanor.Appleman {
         #endregion
 
         #region "Menu Handlers"
+
+        private void menuExit_Click(object sender, EventArgs e) {
+            Close();
+        }
 
         private void menuSaveImage_Click(object sender, EventArgs e) {
             SaveImageDialog();
@@ -457,6 +471,10 @@ namespace Galdanor.Appleman {
 
         private void menuGaldanor_Click(object sender, EventArgs e) {
             System.Diagnostics.Process.Start("http://www.galdanor.example");
+        }
+
+        private void menuForum_Click(object sender, EventArgs e) {
+            System.Diagnostics.Process.Start("http://forum.galdanor.example");
         }
 
         private void menuAbout_Click(object sender, EventArgs e) {

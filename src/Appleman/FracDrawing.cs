@@ -273,7 +273,8 @@ namespace Galdanor.Appleman
         /// <param name="img">bitmap to fill</param>
         /// <param name="tile">tile with calculation result</param>
         /// <param name="palette">palette to use</param>
-        private void CopyTileToBitmap(Bitmap img, FracTile tile, FracPalette palette)
+        /// <param name="backgroundColor">color of points that are not in the mandelbrotset</param>
+        internal static void CopyTileToBitmap(Bitmap img, FracTile tile, FracPalette palette, Color backgroundColor)
         {
             int colorCount = palette.ColorCount;
             int[] colorValues = palette.ColorValues;
@@ -287,7 +288,7 @@ namespace Galdanor.Appleman
             // per line. Rows are addressed by stride, not by width, because the two may differ.
             int lineLength = bitmapData.Stride / 4;
             int[] buffer = new int[lineLength * height];
-            int background = m_BackgroundColor.ToArgb();
+            int background = backgroundColor.ToArgb();
 
             if (pixelData != null)
             {
@@ -328,13 +329,14 @@ namespace Galdanor.Appleman
         /// </summary>
         /// <param name="tile">tile with calculation result</param>
         /// <param name="palette">palette to use</param>
+        /// <param name="backgroundColor">color of points that are not in the mandelbrotset</param>
         /// <returns>new bitmap</returns>
-        private Bitmap MakeBitmapFrom(FracTile tile, FracPalette palette)
+        internal static Bitmap MakeBitmapFrom(FracTile tile, FracPalette palette, Color backgroundColor)
         {
             int width = tile.Width;
             int height = tile.Height;
             Bitmap bitmap = new Bitmap(width, height, PixelFormat.Format32bppArgb);
-            CopyTileToBitmap(bitmap, tile, palette);
+            CopyTileToBitmap(bitmap, tile, palette, backgroundColor);
             return bitmap;
         }
 
@@ -359,12 +361,12 @@ namespace Galdanor.Appleman
             {
                 // Only finished tiles are cached, because their pixel data will not change any
                 // more.
-                item.TileBitmap = MakeBitmapFrom(item.Tile, Palette);
+                item.TileBitmap = MakeBitmapFrom(item.Tile, Palette, m_BackgroundColor);
                 return item.TileBitmap;
             }
 
             // Incomplete tiles are drawn into the temporary bitmap
-            CopyTileToBitmap(m_TempBitmap, item.Tile, Palette);
+            CopyTileToBitmap(m_TempBitmap, item.Tile, Palette, m_BackgroundColor);
             // All unfinished tiles share this one bitmap, so the caller must draw it before
             // requesting the next tile, which overwrites it.
             return m_TempBitmap;
