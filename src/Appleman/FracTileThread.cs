@@ -20,6 +20,8 @@ namespace Galdanor.Appleman
 
         private FracTileQueue m_Queue;
 
+        private volatile bool m_Stopping;
+
         public FracTileThread(FracTileQueue queue)
         {
             if (queue == null) throw new ArgumentNullException("queue");
@@ -59,7 +61,7 @@ namespace Galdanor.Appleman
 
         private void DoWork()
         {
-            for(;;)
+            while (!m_Stopping)
             {
                 m_CurrentTile = m_Queue.GetNextTile();
 
@@ -124,9 +126,12 @@ namespace Galdanor.Appleman
             {
                 if (m_Thread != null)
                 {
-                    // Abort also ends a thread blocked in WaitOne, so the event is closed only
-                    // after the thread is gone.
-                    m_Thread.Abort();
+                    // Woken with m_Stopping set, the thread leaves its loop after the current
+                    // tile, so the event is closed only after the thread is gone. Thread.Abort
+                    // is not used: under Mono it can bring down the whole process.
+                    m_Stopping = true;
+                    m_AutoEvent.Set();
+                    m_Thread.Join();
                     m_Thread = null;
                 }
 
