@@ -274,7 +274,7 @@ namespace Galdanor.Appleman
         /// <param name="tile">tile with calculation result</param>
         /// <param name="palette">palette to use</param>
         /// <param name="backgroundColor">color of points that are not in the mandelbrotset</param>
-        internal static void CopyTileToBitmap(Bitmap img, FracTile tile, FracPalette palette, Color backgroundColor)
+        private static void CopyTileToBitmap(Bitmap img, FracTile tile, FracPalette palette, Color backgroundColor)
         {
             int colorCount = palette.ColorCount;
             int[] colorValues = palette.ColorValues;
