@@ -318,6 +318,7 @@ namespace Galdanor.Appleman
       SaveUndo("Farben ändern");
       m_FracDrawing.BackGroundColor = background;
       m_FracDrawing.PaletteData = palette;
+      Invalidate();
     }
 
     /// <summary>
