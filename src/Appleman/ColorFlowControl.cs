@@ -699,11 +699,11 @@ namespace Galdanor.Appleman
         {
             add
             {
-                m_SelectedIndexChanged = (System.EventHandler)System.Delegate.Combine(m_SelectedIndexChanged, value);
+                m_SelectedIndexChanged += value;
             }
             remove
             {
-                m_SelectedIndexChanged = (System.EventHandler)System.Delegate.Remove(m_SelectedIndexChanged, value);
+                m_SelectedIndexChanged -= value;
             }
         }
 
@@ -722,11 +722,11 @@ namespace Galdanor.Appleman
         {
             add
             {
-                m_PaletteDataChanged = (System.EventHandler)System.Delegate.Combine(m_PaletteDataChanged, value);
+                m_PaletteDataChanged += value;
             }
             remove
             {
-                m_PaletteDataChanged = (System.EventHandler)System.Delegate.Remove(m_PaletteDataChanged, value);
+                m_PaletteDataChanged -= value;
             }
         }
 

@@ -22,8 +22,7 @@ namespace Galdanor.Appleman
                 return null;
             if (data.GetDataPresent(DataFormats.Text) == false)
                 return null;
-            string text = data.GetData(DataFormats.Text) as string;
-            return text;
+            return data.GetData(DataFormats.Text) as string;
         }
 
         public static string ExtractFcodeFileName(IDataObject data)
@@ -39,7 +38,7 @@ namespace Galdanor.Appleman
             if (files == null)
                 return null;
 
-            string fileName = files.First<string>();
+            string fileName = files.First();
             if (String.IsNullOrEmpty(fileName))
                 return null;
 

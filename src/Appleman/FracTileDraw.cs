@@ -64,10 +64,10 @@ namespace Galdanor.Appleman
             else
             {
                 // Calculate normal point on complex number plane
-                decimal a0 = (decimal)(double)(m_x1 + xrel * m_TileSizeX / m_xs);
+                decimal a0 = (decimal)(m_x1 + xrel * m_TileSizeX / m_xs);
                 // The start point is computed in double, so its precision is limited to double
                 // even in decimal mode; only the iteration gains precision.
-                decimal b0 = (decimal)(double)(m_y1 + yrel * m_TileSizeY / m_ys);
+                decimal b0 = (decimal)(m_y1 + yrel * m_TileSizeY / m_ys);
 
                 // Break after so many steps
                 int steps = 0;

@@ -177,12 +177,7 @@ namespace Galdanor.Util
             // GDI+ needs the source stream of Image.FromStream to stay open while the image is in
             // use, so the stream is left to the image and not disposed here.
             System.IO.MemoryStream stream = new System.IO.MemoryStream(blockOfBytes, 0, blockOfBytes.Length);
-            // Writing into a stream already built over the same bytes just overwrites them
-            // with the same data; the load then starts again at the beginning.
-            stream.Write(blockOfBytes, 0, blockOfBytes.Length);
-            stream.Position = 0;
-            Image returnImage = Image.FromStream(stream, true);
-            return returnImage;
+            return Image.FromStream(stream, true);
         }
 
         public Image GetImage(string name)
