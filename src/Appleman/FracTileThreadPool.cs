@@ -81,9 +81,9 @@ namespace Galdanor.Appleman
         public void WakeUp()
         {
             // Wakes every thread, because any idle one may take the new tile.
-            foreach (FracTileThread _thread in m_Threads)
+            foreach (FracTileThread thread in m_Threads)
             {
-                _thread.WakeUp();
+                thread.WakeUp();
             }
         }
 
