@@ -18,7 +18,7 @@ namespace Galdanor.Appleman
         /// ColorsPerLine is 12. The arguments go to FromArgb as red, green, blue in the order high,
         /// low, med, so the first entry is a magenta-leaning red.
         /// </summary>
-        void AddColorFlute(int high, int med, int low)
+        void AddColorRing(int high, int med, int low)
         {
             m_Colors.Add(Color.FromArgb(high, low, med));
             m_Colors.Add(Color.FromArgb(high, low, low));
@@ -63,11 +63,11 @@ namespace Galdanor.Appleman
             m_Colors.Add(Color.FromArgb(240,240,240));
             m_Colors.Add(Color.White);
 
-            AddColorFlute(255, 224, 192);
-            AddColorFlute(255, 192, 128);
-            AddColorFlute(255, 128, 0);
-            AddColorFlute(128, 64, 0);
-            AddColorFlute(64, 32, 0);
+            AddColorRing(255, 224, 192);
+            AddColorRing(255, 192, 128);
+            AddColorRing(255, 128, 0);
+            AddColorRing(128, 64, 0);
+            AddColorRing(64, 32, 0);
 
             // Only a placeholder until the first paint. OnPaint recomputes the size from the
             // client area, and hit testing uses whatever size the last paint set.
